@@ -42,12 +42,14 @@ namespace Plugin.Extension.Tests
             var text = HostLog(log => log.Error(new Exception("printer offline"), "Cheque {N}", 7));
             Assert.StartsWith("ERROR Cheque 7 ", text);
             Assert.Contains("printer offline", text);
+            Assert.Equal(text, HostLog(log => log.Fatal(new Exception("printer offline"), "Cheque {N}", 7)));
         }
 
         [Fact]
         public void ErrorWithoutExceptionArrivesAsError()
         {
             Assert.Equal("ERROR Cheque 7", HostLog(log => log.Error("Cheque {N}", 7)));
+            Assert.Equal("ERROR Cheque 7", HostLog(log => log.Fatal("Cheque {N}", 7)));
         }
 
         [Fact]
